@@ -14,7 +14,7 @@ public static class Host
         GameObject.all.Clear();
         started.Clear();
         SceneManager.loaded.Clear();
-        Input.acceleration = new Vector3(0, 0, 0);
+        Input.acceleration = default;
         Application.quitRequested = false;
         Advertisement.ready = Enum.IsDefined(typeof(ShowResult), adResult);
         if (Advertisement.ready)

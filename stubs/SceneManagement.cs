@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's scene manager: the host registers a builder for each scene.
+// Stand-in for the Unity engine's scene manager.
 using System;
 using System.Collections.Generic;
 

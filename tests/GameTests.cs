@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One class, since the stand-ins' state is static; each test sets the host up anew.
 public class GameTests
 {
     static Transform Car => GameObject.FindWithTag("Player").transform;
