@@ -5,13 +5,17 @@ public class UnityAdsManager : MonoBehaviour
 {
     public void ShowRewardedAd()
     {
-        // When no ad is ready, neither the ad nor StartGame runs.
+        // When no ad is ready, the game starts without it.
         if (Advertisement.IsReady("rewardedVideo"))
         {
             var player = GameObject.FindGameObjectWithTag("Player");
             player.GetComponent<Transform>().position += new Vector3(1.0f, 0.0f, 0.0f);
             var options = new ShowOptions { resultCallback = HandleShowResult };
             Advertisement.Show("rewardedVideo", options);
+        }
+        else
+        {
+            StartGame();
         }
     }
 
@@ -23,9 +27,10 @@ public class UnityAdsManager : MonoBehaviour
                 Debug.Log("The ad was successfully shown.");
                 StartGame();
                 break;
-            // A skip leaves the car unmovable, while a finished or failed ad starts the game.
+            // The menu is already gone, so every result starts the game.
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
+                StartGame();
                 break;
             case ShowResult.Failed:
                 Debug.LogError("The ad failed to be shown.");

@@ -29,17 +29,17 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData("Finished", 1f, true)]
-    [InlineData("Failed", 1f, true)]
-    [InlineData("Skipped", 1f, false)]
-    [InlineData("none", 0f, false)]
-    public void PlaySwapsScenesAndAdOutcomeDecidesDriving(string adResult, float carX, bool drives)
+    [InlineData("Finished", 1f)]
+    [InlineData("Failed", 1f)]
+    [InlineData("Skipped", 1f)]
+    [InlineData("none", 0f)]
+    public void PlaySwapsScenesAndEveryAdOutcomeLetsTheCarDrive(string adResult, float carX)
     {
         float volume = Play(adResult, "0 1");
         Assert.Equal(new[] { "sceneRaceTrackLake", "sceneCarboard" }, SceneManager.loaded);
         Assert.Equal(carX, Car.position.x);
-        Assert.Equal(drives, GameObject.FindWithTag("Background").GetComponent<AudioSource>().isPlaying);
-        Assert.Equal(drives, volume > 0 && Car.position.z > 0);
+        Assert.True(GameObject.FindWithTag("Background").GetComponent<AudioSource>().isPlaying);
+        Assert.True(volume > 0 && Car.position.z > 0);
     }
 
     [Fact]
